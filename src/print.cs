@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class print : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Atan(0) is 0, so this logs 0.
+		float n=	Mathf.Atan (0);
+		
+		print (n);
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
