@@ -135,5 +135,8 @@ public class UITests : SceneTest
 		UIAchievement._UIAchievement.pushAchievementToList (8);
 		UIAchievement._UIAchievement.pushAchievementToList (12);
 		Assert.Equal (new[] { 8, 12, -1 }, UIAchievement._UIAchievement._AchievementList[0..3]);
+		for (int id = 1; id <= 8; id++)
+			UIAchievement._UIAchievement.pushAchievementToList (id);
+		Assert.Equal (8, UIAchievement._UIAchievement._AchievementList[9]);
 	}
 }
