@@ -26,33 +26,33 @@ public class testGold : MonoBehaviour {
 		if (GameState.m_currentState == GameState._currentState.GameStart) {
 			// The coin homes to 7 units ahead of the car, sliding sideways toward the side the car
 			// is steering to.
-			Transform thistransform = UIEvent.m_UIevent._TargetCar;
+			Transform carTransform = UIEvent.m_UIevent._TargetCar;
 			if (isMove) {
-				if (thistransform.GetComponent<CarControl> ().isLeft) {
+				if (carTransform.GetComponent<CarControl> ().isLeft) {
 	
-					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, thistransform.position.z + 7, ref
+					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, carTransform.position.z + 7, ref
 					velocityz, snapTimez);
-					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, thistransform.position.x - 1, ref
+					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, carTransform.position.x - 1, ref
 					velocityx, snapTimex);
 					this.gameObject.transform.position = new Vector3 (x, 0.7f, z);
-				} else if (thistransform.GetComponent<CarControl> ().isRight) {
-					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, thistransform.position.z + 7, ref
+				} else if (carTransform.GetComponent<CarControl> ().isRight) {
+					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, carTransform.position.z + 7, ref
 					velocityz, snapTimez);
-					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, thistransform.position.x + 1, ref
+					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, carTransform.position.x + 1, ref
 					velocityx, snapTimex);
 					this.gameObject.transform.position = new Vector3 (x, 0.7f, z);
 	
 				} else {
-					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, thistransform.position.z + 7, ref
+					float z = Mathf.SmoothDamp (this.gameObject.transform.position.z, carTransform.position.z + 7, ref
 					velocityz, snapTimez);
-					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, thistransform.position.x, ref
+					float x = Mathf.SmoothDamp (this.gameObject.transform.position.x, carTransform.position.x, ref
 					velocityx, snapTimex);
 					this.gameObject.transform.position = new Vector3 (x, 0.7f, z);
 				}
 				
 				// Once the coin is within 3 units ahead of the car it counts as collected and is
 				// removed.
-				if (this.gameObject.transform.position.z < thistransform.position.z + 3) {
+				if (this.gameObject.transform.position.z < carTransform.position.z + 3) {
 					DestroyObject (this.gameObject);
 		
 					JoyEvent.m_joyevent.Recordgold();
