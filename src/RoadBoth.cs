@@ -70,7 +70,7 @@ public class RoadBoth : MonoBehaviour
 
 
 	// 任务道路
-	void BothRoadOne(int m_PreviousCarIndex_main,int m_PreviousCarIndex_assistant,int m_Previous500Index,int times)
+	void BothRoadOne(int m_PreviousRoadIndex_main,int m_PreviousRoadIndex_assistant,int m_Previous500Index,int times)
 	
 	{
 		if (_bothTimes==0) 
@@ -79,29 +79,29 @@ public class RoadBoth : MonoBehaviour
 
 			// Range(0,4) on ints returns 0 to 3, and the assistant index wraps to 0 at the array
 			// end.
-			int m_RandomCarIndex_main = UnityEngine.Random.Range(0,4);//随机第一条赛道的索引
-			int m_RandomCarIndex_assistant = m_RandomCarIndex_main+1; 
-			if(m_RandomCarIndex_assistant>=OBJBuild.m_roadbuild.roadArr_assistant.Length){
-				m_RandomCarIndex_assistant=0;}//随机第二条赛道的索引
+			int m_RandomRoadIndex_main = UnityEngine.Random.Range(0,4);//随机第一条赛道的索引
+			int m_RandomRoadIndex_assistant = m_RandomRoadIndex_main+1; 
+			if(m_RandomRoadIndex_assistant>=OBJBuild.m_roadbuild.roadArr_assistant.Length){
+				m_RandomRoadIndex_assistant=0;}//随机第二条赛道的索引
 
-			int m_Random500Index=m_RandomCarIndex_main;//随机500米路段的索引
+			int m_Random500Index=m_RandomRoadIndex_main;//随机500米路段的索引
 			
 			// Each call moves the main segment 2500 units further along z; for example, the third
 			// call places it at z = 5000.
-			OBJBuild.m_roadbuild.roadArr_main[m_RandomCarIndex_main].position = new Vector3(0,0,2500*times);
+			OBJBuild.m_roadbuild.roadArr_main[m_RandomRoadIndex_main].position = new Vector3(0,0,2500*times);
 
-			_Road_one=OBJBuild.m_roadbuild.roadArr_main[m_RandomCarIndex_main];
+			_Road_one=OBJBuild.m_roadbuild.roadArr_main[m_RandomRoadIndex_main];
 
 			// The 500M piece sits 1000 ahead of the main segment and the assistant 1500 ahead,
 			// filling the 2500 stride.
-			OBJBuild.m_roadbuild.road500M[m_Random500Index].position=_Road_one.position+_Road_one.transform.TransformDirection(Vector3.forward*(1000));
+			OBJBuild.m_roadbuild.road500M[m_Random500Index].position=_Road_one.position+_Road_one.TransformDirection(Vector3.forward*(1000));
 
-			OBJBuild.m_roadbuild.roadArr_assistant[m_RandomCarIndex_assistant].position =_Road_one.position+_Road_one.transform.TransformDirection(Vector3.forward*(1500));
+			OBJBuild.m_roadbuild.roadArr_assistant[m_RandomRoadIndex_assistant].position =_Road_one.position+_Road_one.TransformDirection(Vector3.forward*(1500));
 
-			_Road_two=OBJBuild.m_roadbuild.roadArr_assistant[m_RandomCarIndex_assistant];
+			_Road_two=OBJBuild.m_roadbuild.roadArr_assistant[m_RandomRoadIndex_assistant];
 
-			_road_one_index=m_RandomCarIndex_main;
-			_road_two_index=m_RandomCarIndex_assistant;
+			_road_one_index=m_RandomRoadIndex_main;
+			_road_two_index=m_RandomRoadIndex_assistant;
 			_road_500_index=m_Random500Index;
 			
 			Isboth=false;
@@ -116,30 +116,30 @@ public class RoadBoth : MonoBehaviour
 			
 			// Reusing the previous assistant index as the main index makes the segments rotate
 			// through the arrays in order.
-			int m_RandomCarIndex_main = m_PreviousCarIndex_assistant;
+			int m_RandomRoadIndex_main = m_PreviousRoadIndex_assistant;
 
-			int m_RandomCarIndex_assistant = m_RandomCarIndex_main+1;
+			int m_RandomRoadIndex_assistant = m_RandomRoadIndex_main+1;
 
-			if(m_RandomCarIndex_assistant>=OBJBuild.m_roadbuild.roadArr_assistant.Length){m_RandomCarIndex_assistant=0;}
-
-
-			int m_Random500Index=m_RandomCarIndex_assistant;
+			if(m_RandomRoadIndex_assistant>=OBJBuild.m_roadbuild.roadArr_assistant.Length){m_RandomRoadIndex_assistant=0;}
 
 
-			OBJBuild.m_roadbuild.roadArr_main[m_RandomCarIndex_main].position = new Vector3(0,0,2500*times);
+			int m_Random500Index=m_RandomRoadIndex_assistant;
 
-			_Road_one=OBJBuild.m_roadbuild.roadArr_main[m_RandomCarIndex_main];
+
+			OBJBuild.m_roadbuild.roadArr_main[m_RandomRoadIndex_main].position = new Vector3(0,0,2500*times);
+
+			_Road_one=OBJBuild.m_roadbuild.roadArr_main[m_RandomRoadIndex_main];
 
 
 			
-			OBJBuild.m_roadbuild.road500M[m_Random500Index].position=_Road_one.position+_Road_one.transform.TransformDirection(Vector3.forward*(1000));
+			OBJBuild.m_roadbuild.road500M[m_Random500Index].position=_Road_one.position+_Road_one.TransformDirection(Vector3.forward*(1000));
 
-			OBJBuild.m_roadbuild.roadArr_assistant[m_RandomCarIndex_assistant].position =_Road_one.position+_Road_one.transform.TransformDirection(Vector3.forward*(1500));
+			OBJBuild.m_roadbuild.roadArr_assistant[m_RandomRoadIndex_assistant].position =_Road_one.position+_Road_one.TransformDirection(Vector3.forward*(1500));
 			
-			_Road_two=OBJBuild.m_roadbuild.roadArr_assistant[m_RandomCarIndex_assistant];
+			_Road_two=OBJBuild.m_roadbuild.roadArr_assistant[m_RandomRoadIndex_assistant];
 			
-			_road_one_index=m_RandomCarIndex_main;
-			_road_two_index=m_RandomCarIndex_assistant;
+			_road_one_index=m_RandomRoadIndex_main;
+			_road_two_index=m_RandomRoadIndex_assistant;
 			_road_500_index=m_Random500Index;
 			// If the 500M index repeats, Isboth stays true, so placement runs again next frame.
 			if(_road_500_index==m_Previous500Index){
