@@ -4,13 +4,13 @@ public class texiao :MonoBehaviour {
 	
 	public int frameNumber = 5;
 	public float speed = 1;
-	private float frameRate;
+	private float frameWidth;
 	private float myTime;
 	private int Myindex;
 	public int index;
 	void Start () {
 		// Each frame takes 1/frameNumber of the texture width, so frameNumber 5 gives 0.2.
-		frameRate = 1.0f/(frameNumber);
+		frameWidth = 1.0f/frameNumber;
 	}
 	
 	// Update is called once per frame
@@ -22,9 +22,9 @@ public class texiao :MonoBehaviour {
 		
 		index = Myindex % frameNumber;
 		
-		renderer.material.mainTextureScale = new Vector2(frameRate,1);
+		renderer.material.mainTextureScale = new Vector2(frameWidth,1);
 		
-		renderer.material.mainTextureOffset = new Vector2(index*frameRate,0 );
+		renderer.material.mainTextureOffset = new Vector2(index*frameWidth,0 );
 		
 	
 	
