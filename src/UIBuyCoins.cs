@@ -10,7 +10,7 @@ public class UIBuyCoins : MonoBehaviour
         _Instance = this;
     }
 
-    void FiexdUpdate()
+    void FixedUpdate()
     {
     }
 
